@@ -172,7 +172,7 @@ namespace ParkControl {
           var mov = repositorio.GetUltimo(txbPlaca.Text);
           if (mov != null && !string.IsNullOrEmpty(mov.Placa)) {
             comboBoxCor.Invoke(new MethodInvoker(() => { comboBoxCor.Text = mov.Cor; }));
-            comboBoxProprietarioId.Invoke(new MethodInvoker(() => { comboBoxProprietarioId.SelectedValue = mov.Pessoa?.ToInt(); }));
+            comboBoxProprietarioId.Invoke(new MethodInvoker(() => { comboBoxProprietarioId.SelectedValue = mov.Pessoa.ToInt(); }));
             comboBoxModelo.Invoke(new MethodInvoker(() => { comboBoxModelo.Text = mov.Modelo; }));
             radioButtonCarro.Invoke(new MethodInvoker(() => { radioButtonCarro.Checked = (mov.TipoVeiculo == ETipoVeiculo.Carro); }));
             radioButtonMoto.Invoke(new MethodInvoker(() => { radioButtonMoto.Checked = (mov.TipoVeiculo == ETipoVeiculo.Moto); }));
@@ -270,10 +270,10 @@ namespace ParkControl {
         comboBoxProprietarioId.SelectedIndex = -1;
         txbPlaca.Clear();
         txbPlaca.Focus();
-      } else if ((e.KeyData == Keys.Space) && !comboBoxCor.Focused && !comboBoxModelo.Focused && comboBoxProprietarioId.Focused && !textBoxFiltro.Focused) {
+      } else if ((e.KeyData == Keys.Space) && !comboBoxCor.Focused && !comboBoxModelo.Focused && !comboBoxProprietarioId.Focused && !textBoxFiltro.Focused) {
         textBoxFiltro.Focus();
         textBoxFiltro.SelectAll();
-      } else if (e.KeyValue == 123) { //F12
+      } else if (e.KeyCode == Keys.F12) { //F12
         // Ctrl+F12 exits the first open stay and Ctrl+Shift+F12 exits all of them. Both
         // auto-confirm the exit dialog.
         if (e.Control) {
@@ -311,7 +311,7 @@ namespace ParkControl {
             ResetTimerConhecidos();
           }
         }
-      } else if (e.KeyValue == 45) {
+      } else if (e.KeyCode == Keys.Insert) {
         if (e.Control && e.Shift) {
           if (e.Alt) {
             processandoLoops = true;
@@ -715,7 +715,7 @@ namespace ParkControl {
     }
     private void textBoxFiltro_KeyDown(object sender, KeyEventArgs e) {
       // Ctrl+Alt+Shift with P or F1 in the filter box shows or hides the index button.
-      if (e.Control && e.Alt && e.Shift && (e.KeyValue == (int)Keys.P || e.KeyValue == (int)Keys.F1)) {
+      if (e.Control && e.Alt && e.Shift && (e.KeyCode == Keys.P || e.KeyCode == Keys.F1)) {
         e.SuppressKeyPress = true;
         buttonProcessoBd.Visible = !buttonProcessoBd.Visible;
       }

@@ -207,7 +207,7 @@ TEMP AS (SELECT DISTINCT
             return conhecidos;
         }
 
-        public List<Movimento> GetAllConhecidos(string placa)
+        public List<Movimento> GetAllConhecidos(string placa = null)
         {
             if (!String.IsNullOrEmpty(placa))
                 placa = placa.Replace("-", "").Trim().ToUpper();
