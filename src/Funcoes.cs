@@ -117,20 +117,20 @@ namespace ParkControl
                     documento.PrintPage += (s, e) =>
                     {
                         float y = e.MarginBounds.Top;
+                        if (empresa.BarCode)
+                            y += DesenharCode39(e.Graphics, mov.Codigo.ToString(), e.MarginBounds.Left, y) + 10;
                         foreach (var linha in linhas)
                         {
                             e.Graphics.DrawString(linha, fonte, Brushes.Black, e.MarginBounds.Left, y);
                             y += fonte.GetHeight(e.Graphics);
                         }
-                        if (empresa.BarCode)
-                            DesenharCode39(e.Graphics, mov.Codigo.ToString(), e.MarginBounds.Left, y + 5);
                     };
                     documento.Print();
                 }
             }
         }
 
-        internal static List<string> TicketEntrada(Movimento mov, Empresa empresa)
+        private static List<string> TicketEntrada(Movimento mov, Empresa empresa)
         {
             var linhas = new List<string>();
             linhas.AddRange((empresa.Cabecalho ?? "").Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0));
@@ -150,6 +150,7 @@ namespace ParkControl
 
         /// <summary>
         /// Code 39 of the digits, between start/stop '*': n narrow, w wide; bars and spaces alternate.
+        /// The bar code is drawn above the ticket's lines; its height is returned.
         /// </summary>
         private static readonly Dictionary<char, string> code39 = new Dictionary<char, string>
         {
@@ -158,7 +159,7 @@ namespace ParkControl
             { '8', "wnnwnnwnn" }, { '9', "nnwwnnwnn" }, { '*', "nwnnwnwnn" }
         };
 
-        private static void DesenharCode39(Graphics g, string numero, float x, float y)
+        private static float DesenharCode39(Graphics g, string numero, float x, float y)
         {
             const float estreita = 1.5F, larga = 4F, altura = 40F;
             foreach (var c in "*" + numero + "*")
@@ -173,6 +174,7 @@ namespace ParkControl
                 }
                 x += estreita;
             }
+            return altura;
         }
     }
 }
