@@ -389,7 +389,7 @@ namespace ParkControl {
       txbPlaca.HidePromptOnLeave = true;
       txbPlaca.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
       txbPlaca.Location = new System.Drawing.Point(52, 31);
-      txbPlaca.Mask = "???-CCCC";
+      txbPlaca.Mask = ">???-CCCC";
       txbPlaca.Name = "txbPlaca";
       txbPlaca.PromptChar = ' ';
       txbPlaca.Size = new System.Drawing.Size(198, 47);
