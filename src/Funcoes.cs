@@ -132,13 +132,14 @@ namespace ParkControl
 
         private static List<string> TicketEntrada(Movimento mov, Empresa empresa)
         {
-            var linhas = new List<string>();
-            linhas.AddRange((empresa.Cabecalho ?? "").Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0));
+            // the non-empty lines of the header or footer
+            Func<string, IEnumerable<string>> texto = t => (t ?? "").Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0);
+            var linhas = new List<string>(texto(empresa.Cabecalho));
             linhas.Add("Ticket: " + mov.Codigo);
             linhas.Add("Placa: " + mov.Placa);
             linhas.Add("Veículo: " + String.Join(" / ", new[] { mov.Marca, mov.Modelo, mov.Cor }.Where(x => !String.IsNullOrEmpty(x))));
             linhas.Add("Entrada: " + mov.Data.ToString("dd/MM/yyyy HH:mm:ss"));
-            linhas.AddRange((empresa.Rodape ?? "").Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0));
+            linhas.AddRange(texto(empresa.Rodape));
             if (empresa.LarguraImpressao <= 0)
                 return linhas;
             var ajustadas = new List<string>();
