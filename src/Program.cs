@@ -15,7 +15,14 @@ namespace ParkControl
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FormMovimentacao(Iniciar()));
+            var empresa = Iniciar();
+            // held while the program runs: Firebird 3's embedded engine can hang when the last
+            // attachment closes while another thread attaches
+            using (var conexao = new FbDataBase.FbDataBase().CreateConnection())
+            {
+                conexao.Open();
+                Application.Run(new FormMovimentacao(empresa));
+            }
         }
 
         /// <summary>

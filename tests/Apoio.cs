@@ -37,7 +37,6 @@ namespace ParkControl.Tests
 
         public void Dispose()
         {
-            FbConnection.ClearAllPools();
             aberta.Dispose();
         }
     }
