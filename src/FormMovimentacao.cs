@@ -67,7 +67,6 @@ namespace ParkControl {
       Funcoes.ColorirObjetos(this);
       Funcoes.TrocaTabPorEnter(this);
       _movimentos = new List<Movimento>();
-      GetConhecidosAsync();
     }
     /// <summary>
     /// The full known list stays in _conhecidos for filtering. The grid starts with only its first
@@ -83,6 +82,8 @@ namespace ParkControl {
       });
     }
     private void FormMovimentacao_Load(object sender, EventArgs e) {
+      // Started once the window's handle exists, for the known list's Invoke to marshal to.
+      GetConhecidosAsync();
       toolStripStatusLabel1.Text = "Aguardando movimentação...";
       ChangeModeEntrada();
       Icon = Properties.Resources.icon_parking;
@@ -118,7 +119,8 @@ namespace ParkControl {
       if (Funcoes.IsPlacaVeiculo(txt)) {
         int watchDog = 0;
         // Signals the running lookup to stop and waits for it, at most about 1000 × 100 ms, before
-        // starting a new one.
+        // starting a new one. The lookup posts to the fields with BeginInvoke, so it never waits on
+        // this sleeping thread.
         while (gettingInfo) {
           cancelGetting = true;
           Thread.Sleep(100);
@@ -144,8 +146,8 @@ namespace ParkControl {
                   var placa = JsonConvert.DeserializeObject<Placa>(dados);
                   if (placa != null) {
                     if (placa.Verificado) {
-                      comboBoxCor.Invoke(new MethodInvoker(() => { comboBoxCor.Text = placa.Cor; }));
-                      comboBoxModelo.Invoke(new MethodInvoker(() => { comboBoxModelo.Text = placa.ModeloCurto; }));
+                      comboBoxCor.BeginInvoke(new MethodInvoker(() => { comboBoxCor.Text = placa.Cor; }));
+                      comboBoxModelo.BeginInvoke(new MethodInvoker(() => { comboBoxModelo.Text = placa.ModeloCurto; }));
                       break;
                     }
                   }
@@ -157,7 +159,7 @@ namespace ParkControl {
           }
           // A cancelled lookup leaves focus alone, because a newer lookup now owns the fields.
           if (!cancelGetting)
-            comboBoxCor.Invoke(new MethodInvoker(() => { comboBoxModelo.Focus(); }));
+            comboBoxCor.BeginInvoke(new MethodInvoker(() => { comboBoxModelo.Focus(); }));
           gettingInfo = false;
         });
       }
@@ -169,7 +171,7 @@ namespace ParkControl {
         groupBoxMovimento.Enabled = true;
         var placa = txbPlaca.Text;
         Task.Run(() => {
-          var mov = repositorio.GetUltimo(txbPlaca.Text);
+          var mov = repositorio.GetUltimo(placa);
           if (mov != null && !string.IsNullOrEmpty(mov.Placa)) {
             comboBoxCor.Invoke(new MethodInvoker(() => { comboBoxCor.Text = mov.Cor; }));
             comboBoxProprietarioId.Invoke(new MethodInvoker(() => { comboBoxProprietarioId.SelectedValue = mov.Pessoa.ToInt(); }));
@@ -285,13 +287,17 @@ namespace ParkControl {
                 SuspendLayout();
                 processandoLoops = true;
                 while (Movimentos.Count > 0) {
+                  var codigo = Movimentos[0].Codigo;
                   SaidaVeiculo(Movimentos[0], true);
-                  // The list is reloaded from the database each pass, so the loop ends only when
-                  // no open stay is left for the current filter.
+                  // The list is reloaded from the database each pass, so the loop ends when no
+                  // open stay is left for the current filter, or when one stays open because its
+                  // exit failed and was cancelled.
                   Movimentos = repositorio.GetEmAberto(textBoxFiltro.Text);
                   // SaidaVeiculo leaves saindo true, and the async refresh that clears it is
                   // skipped here. Resetting it is required or every later call would do nothing.
                   saindo = false;
+                  if (Movimentos.Exists(m => m.Codigo == codigo))
+                    break;
                 }
                 processandoLoops = false;
                 ResumeLayout(false);
@@ -412,8 +418,8 @@ namespace ParkControl {
     private void dataGridViewConhecidos_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e) {
       if (carregandoConhecidos || e.RowIndex < 0) return;
       txbPlaca.Text = dataGridViewConhecidos.Rows[e.RowIndex].Cells[ColumnPlaca.Name].Value.ToString();
-      comboBoxCor.Text = dataGridViewConhecidos.Rows[e.RowIndex].Cells[ColumnCor.Name].Value.ToString();
-      comboBoxModelo.Text = dataGridViewConhecidos.Rows[e.RowIndex].Cells[ColumnModelo.Name].Value.ToString();
+      comboBoxCor.Text = dataGridViewConhecidos.Rows[e.RowIndex].Cells[ColumnCor.Name].Value?.ToString();
+      comboBoxModelo.Text = dataGridViewConhecidos.Rows[e.RowIndex].Cells[ColumnModelo.Name].Value?.ToString();
       comboBoxProprietarioId.SelectedValue = dataGridViewConhecidos.Rows[e.RowIndex].Cells[ColumnProprietarioId.Name].Value.ToInt();
     }
     /// <summary>
@@ -515,6 +521,12 @@ namespace ParkControl {
         return;
       }
       SuspendLayout();
+      // The old buttons are released with the two fonts each was given, not only removed.
+      foreach (var b in flowLayoutPanel1.Controls.OfType<MyRadioButton>().ToList()) {
+        b.Dispose();
+        b.Font.Dispose();
+        b.SubTitleFont.Dispose();
+      }
       flowLayoutPanel1.Controls.Clear();
       toolStripStatusLabel1.Text = Movimentos.Count.ToString() + " Movimentos em aberto";
       foreach (var mov in Movimentos) {
@@ -748,6 +760,7 @@ namespace ParkControl {
             comboBoxProprietarioId.SelectedValue = pes.Codigo;
           }
         }
+        f.Dispose();
       }
     }
   }

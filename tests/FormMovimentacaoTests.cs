@@ -114,6 +114,31 @@ namespace ParkControl.Tests
             ResponderSim();
             Chamar(form, "FormMovimentacao_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F12));
             Assert.Empty(new MovimentoRepositorio().GetEmAberto(""));
+
+            // an exit that fails and is cancelled ends the loop, with that stay still open
+            var recusada = Entrada(empresa, "FDZ-0009");
+            Chamar(form, "TaskGetEmAbertos");
+            Assert.True(Esperar(() => form.Movimentos.Count == 1));
+            Escalar("create trigger recusa for movimento before insert as begin if (new.movimento_ant is not null) then new.desconto = 1 / 0; end");
+            int cancelados = 0;
+            var respostas = new Timer { Interval = 100 };
+            respostas.Tick += (s, e) =>
+            {
+                var caixa = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == "Movimento de Saída");
+                var cancelar = caixa?.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Cancel");
+                if (cancelar == null)
+                    return;
+                if (++cancelados > 1)
+                    Escalar("delete from movimento where codigo = " + recusada.Codigo);
+                cancelar.PerformClick();
+            };
+            respostas.Start();
+            ResponderSim();
+            Chamar(form, "FormMovimentacao_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F12));
+            respostas.Dispose();
+            Escalar("drop trigger recusa");
+            Assert.Equal(1, cancelados);
+            Assert.Equal(1, Abertos("FDZ-0009"));
         }
 
         [Fact]
@@ -151,13 +176,17 @@ namespace ParkControl.Tests
             Assert.Equal(Color.LightGreen, botoes[0].BackColor);
             Assert.Equal(Color.DodgerBlue, botoes[1].BackColor);
             Assert.Equal(Color.Orange, botoes[2].BackColor);
+
+            // a new list releases the buttons it replaces
+            C<TextBox>("textBoxFiltro").Text = "FLD";
+            Assert.True(Esperar(() => botoes.All(b => b.IsDisposed)));
         }
 
         [Fact]
         public void Conhecidos_FiltradosPelaPlacaDigitada_EDuploCliquePreencheOsCampos()
         {
             Saida(Entrada(empresa, "KNO-1111", modelo: "Palio", cor: "Verde"));
-            Saida(Entrada(empresa, "KNO-2222"));
+            Saida(Entrada(empresa, "KNO-2222", modelo: null, cor: null));
             Saida(Entrada(empresa, "OTH-3333"));
             Chamar(form, "GetConhecidosAsync");
             var grade = C<DataGridView>("dataGridViewConhecidos");
@@ -172,6 +201,14 @@ namespace ParkControl.Tests
             Assert.Equal("KNO-1111", C<MaskedTextBox>("txbPlaca").Text);
             Assert.Equal("Palio", C<ComboBox>("comboBoxModelo").Text);
             Assert.Equal("Verde", C<ComboBox>("comboBoxCor").Text);
+
+            // a known vehicle with no model or colour empties those fields
+            C<MaskedTextBox>("txbPlaca").Text = "KNO2";
+            Assert.True(Esperar(() => ((BindingList<Movimento>)grade.DataSource).All(m => m.Placa == "KNO-2222")));
+            Esperar(() => false, 500);
+            Chamar(form, "dataGridViewConhecidos_CellMouseDoubleClick", grade,
+                new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+            Assert.Equal("", C<ComboBox>("comboBoxModelo").Text);
         }
 
         [Fact]
@@ -244,6 +281,12 @@ namespace ParkControl.Tests
             for (int i = 0; i < ordem.Length - 1; i++)
             {
                 Assert.True(Esperar(() => C<Control>(ordem[i]).Focused, 2000), ordem[i]);
+                if (ordem[i] == "comboBoxProprietarioId")
+                {
+                    // a space in the owner's name stays in the name
+                    Chamar(form, "FormMovimentacao_KeyDown", form, new KeyEventArgs(Keys.Space));
+                    Assert.True(C<Control>(ordem[i]).Focused);
+                }
                 var tecla = new KeyEventArgs(Keys.Return);
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(C<Control>(ordem[i]), new object[] { tecla });
                 Assert.True(tecla.SuppressKeyPress);

@@ -60,10 +60,11 @@ namespace ParkControl.Tests
             {
                 new Preco { Tempo = 120, Valor = 9, TipoVeiculo = ETipoVeiculo.Moto },
                 new Preco { Tempo = 60, Valor = 5 },
+                new Preco { Tempo = 60, Valor = 4, TipoVeiculo = ETipoVeiculo.Moto },
                 new Preco { Tempo = 0, Valor = 1 }
             };
             new EmpresaRepositorio().Update(empresa);
-            Assert.Equal(new[] { 60, 120 }, new PrecoRepositorio().SelectAll().Select(p => p.Tempo));
+            Assert.Equal(new[] { 60, 60, 120 }, new PrecoRepositorio().SelectAll().Select(p => p.Tempo));
 
             var nome = empresa.Nome;
             empresa.Nome = "Outro Nome";
@@ -71,7 +72,7 @@ namespace ParkControl.Tests
             Assert.ThrowsAny<Exception>(() => new EmpresaRepositorio().Update(empresa));
 
             Assert.Equal(nome, new EmpresaRepositorio().Select(empresa.Codigo).Nome);
-            Assert.Equal(new[] { 60, 120 }, new PrecoRepositorio().SelectAll().Select(p => p.Tempo));
+            Assert.Equal(new[] { 60, 60, 120 }, new PrecoRepositorio().SelectAll().Select(p => p.Tempo));
             empresa.Nome = nome;
         }
 

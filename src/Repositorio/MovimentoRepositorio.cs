@@ -285,6 +285,7 @@ WHERE m.PLACA = '" + placa + "' ORDER BY m.CODIGO DESC;";
                     db.Close();
                     return retorno;
                 }
+                reader.Dispose();
                 return null;
             }
         }

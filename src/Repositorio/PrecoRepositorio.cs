@@ -14,8 +14,8 @@ namespace ParkControl.Repositorio
         public PrecoRepositorio()
             : base(new FbDataBase.FbDataBase(), "PRECOS")
         {
-            // The primary key is TEMPO alone, so two vehicle types cannot share the same time
-            // value in this table.
+            // The table's key is TEMPO with TIPO_VEICULO, one price table a vehicle type. The key
+            // this repository selects, updates and deletes by is TEMPO.
             AddPrimaryKey(x => x.Tempo);
             AddField(x => x.Tempo, "TEMPO", FbDbType.Integer);
             AddField(x => x.Valor, "VALOR", FbDbType.Numeric);
@@ -41,11 +41,11 @@ namespace ParkControl.Repositorio
 
         public static String[] DDL()
         {
-            // TIPO_VEICULO is added afterwards as a nullable column, so rows created before it
-            // have no vehicle type.
+            // A table made before TIPO_VEICULO gets it from the last statement as a nullable
+            // column, and keeps its key on TEMPO.
             return new String[]{
-                "CREATE TABLE PRECOS (\r\n    TEMPO INTEGER NOT NULL,\r\n    VALOR NUMERIC(15,2))",
-                "ALTER TABLE PRECOS ADD CONSTRAINT PK_PRECOS PRIMARY KEY (TEMPO);",
+                "CREATE TABLE PRECOS (\r\n    TEMPO INTEGER NOT NULL,\r\n    VALOR NUMERIC(15,2),\r\n    TIPO_VEICULO SMALLINT DEFAULT 0 NOT NULL)",
+                "ALTER TABLE PRECOS ADD CONSTRAINT PK_PRECOS PRIMARY KEY (TEMPO, TIPO_VEICULO);",
                 "ALTER TABLE PRECOS\r\nADD TIPO_VEICULO SMALLINT;",
             };
         }
