@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace ParkControl.Repositorio
 {
-    public class MovimentoRepositorio : global::FbDataBase.FbRepositorio<Movimento>
+    public class MovimentoRepositorio : FbRepositorio<Movimento>
     {
         public MovimentoRepositorio() : base(new FbDataBase.FbDataBase(), "MOVIMENTO")
         {
@@ -77,7 +77,7 @@ namespace ParkControl.Repositorio
                       "                           WHERE MOVIMENTO_ANT IS NOT NULL and CHAR_LENGTH(trim(MARCA)) > 2\r\n" +
                       "                           ORDER BY MARCA;";
 
-            var listaCores = new List<string>();
+            var listaMarcas = new List<string>();
             using (var db = this.Context.CreateConnection())
             {
                 db.Open();
@@ -87,14 +87,14 @@ namespace ParkControl.Repositorio
                 {
                     while (reader.Read())
                     {
-                        listaCores.Add(reader[0].ToString().ToLower().ToTitleCase());
+                        listaMarcas.Add(reader[0].ToString().ToLower().ToTitleCase());
                     }
                 }
                 reader.Close();
                 reader.Dispose();
                 db.Close();
             }
-            return listaCores;
+            return listaMarcas;
         }
 
         public List<string> GetModelos()
@@ -106,7 +106,7 @@ namespace ParkControl.Repositorio
                       "                           WHERE MOVIMENTO_ANT IS NOT NULL and CHAR_LENGTH(trim(MODELO)) > 2\r\n" +
                       "                           ORDER BY MODELO;";
 
-            var listaCores = new List<string>();
+            var listaModelos = new List<string>();
             using (var db = this.Context.CreateConnection())
             {
                 db.Open();
@@ -116,14 +116,14 @@ namespace ParkControl.Repositorio
                 {
                     while (reader.Read())
                     {
-                        listaCores.Add(reader[0].ToString().ToLower().ToTitleCase());
+                        listaModelos.Add(reader[0].ToString().ToLower().ToTitleCase());
                     }
                 }
                 reader.Close();
                 reader.Dispose();
                 db.Close();
             }
-            return listaCores;
+            return listaModelos;
         }
 
         public List<string> GetProprietarios()
@@ -135,7 +135,7 @@ namespace ParkControl.Repositorio
                       "                           WHERE MOVIMENTO_ANT IS NOT NULL and CHAR_LENGTH(trim(PROPRIETARIO)) > 2\r\n" +
                       "                           ORDER BY PROPRIETARIO;";
 
-            var listaCores = new List<string>();
+            var listaProprietarios = new List<string>();
             using (var db = this.Context.CreateConnection())
             {
                 db.Open();
@@ -145,14 +145,14 @@ namespace ParkControl.Repositorio
                 {
                     while (reader.Read())
                     {
-                        listaCores.Add(reader[0].ToString().ToLower().ToTitleCase());
+                        listaProprietarios.Add(reader[0].ToString().ToLower().ToTitleCase());
                     }
                 }
                 reader.Close();
                 reader.Dispose();
                 db.Close();
             }
-            return listaCores;
+            return listaProprietarios;
         }
         public List<Movimento> GetConhecidos(string placa)
         {
@@ -370,7 +370,7 @@ M.valor_desconto
 ORDER BY MIN(M.ORDEM), M.DATA
 ";
 
-            List<Movimento> newList = new List<Movimento>();
+            List<Movimento> abertos = new List<Movimento>();
             using (var db = this.Context.CreateConnection())
             {
                 db.Open();
@@ -380,9 +380,9 @@ ORDER BY MIN(M.ORDEM), M.DATA
                 {
                     while (reader.Read())
                     {
-                        Movimento oReg = new Movimento();
-                        oReg.FromFbDataReader(reader, this.Fields);
-                        newList.Add(oReg);
+                        Movimento aberto = new Movimento();
+                        aberto.FromFbDataReader(reader, this.Fields);
+                        abertos.Add(aberto);
                     }
                 }
                 reader.Close();
@@ -390,7 +390,7 @@ ORDER BY MIN(M.ORDEM), M.DATA
                 db.Close();
             }
 
-            return newList;
+            return abertos;
         }
 
         internal List<Movimento> GetMovimentos(DateTime inicio, DateTime fim, string descricao, int tipo)
@@ -482,8 +482,7 @@ ADD TIPO_VEICULO SMALLINT;",
             if (tempoEstadia.Minutes < entrada.Tolerancia)
                 tempoEstadia = saida.Data.AddMinutes(-entrada.Tolerancia) - entrada.Data;
             var horasEstanciadas = (int)Math.Ceiling(tempoEstadia.TotalHours);
-            Double retorno = 0;
-            retorno = horasEstanciadas * entrada.ValorHora;
+            Double retorno = horasEstanciadas * entrada.ValorHora;
             if (tempoEstadia.Minutes < entrada.MinDesconto && retorno > 0)
             {
                 retorno -= entrada.ValorDesconto;
