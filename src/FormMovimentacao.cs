@@ -59,9 +59,9 @@ namespace ParkControl {
       }
     }
     public Empresa ObjEmpresa { get; set; }
-    public FormMovimentacao(Empresa _empresa) {
+    public FormMovimentacao(Empresa empresa) {
       InitializeComponent();
-      ObjEmpresa = _empresa;
+      ObjEmpresa = empresa;
       dataGridViewConhecidos.AutoGenerateColumns = false;
       repositorio = new MovimentoRepositorio();
       Funcoes.ColorirObjetos(this);
@@ -275,7 +275,7 @@ namespace ParkControl {
       } else if ((e.KeyData == Keys.Space) && !comboBoxCor.Focused && !comboBoxModelo.Focused && !comboBoxProprietarioId.Focused && !textBoxFiltro.Focused) {
         textBoxFiltro.Focus();
         textBoxFiltro.SelectAll();
-      } else if (e.KeyCode == Keys.F12) { //F12
+      } else if (e.KeyCode == Keys.F12) {
         // Ctrl+F12 exits the first open stay and Ctrl+Shift+F12 exits all of them. Both
         // auto-confirm the exit dialog.
         if (e.Control) {
@@ -345,7 +345,7 @@ namespace ParkControl {
                   novo.Empresa = ObjEmpresa.Codigo.ToString();
                   novo.ValorDesconto = ObjEmpresa.ValorDesconto;
                   novo.MinDesconto = ObjEmpresa.MinDesconto;
-                  var mov = repositorio.Insert(novo);
+                  repositorio.Insert(novo);
                 }
                 processandoLoops = false;
                 GetConhecidos();
@@ -461,14 +461,14 @@ namespace ParkControl {
     /// </summary>
     void ThreadGetCombos() {
       tCombos = Task.Run(() => {
-        var dtCores = repositorio.GetCores();
-        var dtModelos = repositorio.GetModelos();
-        List<Pessoa> dtProprietarios;
+        var cores = repositorio.GetCores();
+        var modelos = repositorio.GetModelos();
+        List<Pessoa> proprietarios;
         using (PessoaRepositorio pesRep = new PessoaRepositorio()) {
-          dtProprietarios = pesRep.SelectAll();
+          proprietarios = pesRep.SelectAll();
         }
         comboBoxProprietarioId.Invoke(new MethodInvoker(() => {
-          comboBoxProprietarioId.DataSource = dtProprietarios;
+          comboBoxProprietarioId.DataSource = proprietarios;
           // SelectedValue is therefore the person's Codigo, which becomes Movimento.Pessoa.
           comboBoxProprietarioId.ValueMember = "Codigo";
           comboBoxProprietarioId.DisplayMember = "Nome";
@@ -476,11 +476,11 @@ namespace ParkControl {
           comboBoxProprietarioId.SelectedIndex = -1;
         }));
         comboBoxCor.Invoke(new MethodInvoker(() => {
-          comboBoxCor.DataSource = dtCores;
+          comboBoxCor.DataSource = cores;
           comboBoxCor.SelectedIndex = -1;
         }));
         comboBoxModelo.Invoke(new MethodInvoker(() => {
-          comboBoxModelo.DataSource = dtModelos;
+          comboBoxModelo.DataSource = modelos;
           comboBoxModelo.SelectedIndex = -1;
         }));
       });
@@ -502,15 +502,11 @@ namespace ParkControl {
     /// the panel and then releases the saindo and movimentando guards.
     /// </summary>
     void TaskGetEmAbertos() {
-      List<Movimento> movimentosAux;
       var filtro = textBoxFiltro.Text;
       Task.Run(() => {
-        movimentosAux = repositorio.GetEmAberto(filtro);
-        {
-          Movimentos = movimentosAux;
-          saindo = false;
-          movimentando = false;
-        }
+        Movimentos = repositorio.GetEmAberto(filtro);
+        saindo = false;
+        movimentando = false;
       });
     }
     void CarregarMovimentos() {
@@ -645,9 +641,9 @@ namespace ParkControl {
         // If the dialog throws, Retry opens it again and Cancel gives up.
         while (!regravar) {
           try {
-            using (FormSaida frmMov = new FormSaida(mov, ObjEmpresa)) {
-              frmMov.AutoConfirma = autoConfirma;
-              if (frmMov.ShowDialog() == DialogResult.OK) {
+            using (FormSaida frmSaida = new FormSaida(mov, ObjEmpresa)) {
+              frmSaida.AutoConfirma = autoConfirma;
+              if (frmSaida.ShowDialog() == DialogResult.OK) {
                 // The plate is cleared only when the exit is confirmed.
                 txbPlaca.Text = "";
               }

@@ -18,9 +18,9 @@ namespace ParkControl {
     /// When true the exit is recorded as soon as the dialog is shown, with the values computed.
     /// </summary>
     public bool AutoConfirma { get; set; }
-    public FormSaida(Movimento mov, Empresa _empresa) {
+    public FormSaida(Movimento mov, Empresa empresa) {
       InitializeComponent();
-      ObjEmpresa = _empresa;
+      ObjEmpresa = empresa;
       // The open list leaves out some columns, so the entry is read whole.
       entrada = repositorio.Select(mov.Codigo);
       saida = new Movimento {

@@ -13,7 +13,7 @@ using static ParkControl.Tests.Apoio;
 namespace ParkControl.Tests
 {
     /// <summary>
-    /// The jobs of the main window, each as a user runs it.
+    /// What the main window does, each as a user runs it.
     /// </summary>
     [Collection("Banco")]
     public class FormMovimentacaoTests : IDisposable
