@@ -106,7 +106,8 @@ namespace ParkControl {
     }
     private void buttonClearPlaca_Click(object sender, EventArgs e) {
       txbPlaca.Clear();
-      comboBoxProprietarioId.SelectedIndex = -1;
+      // Set twice: under Mono the first -1 on a bound combo with a selection only moves it to item 0.
+      comboBoxProprietarioId.SelectedIndex = comboBoxProprietarioId.SelectedIndex = -1;
       comboBoxModelo.Text = comboBoxCor.Text = "";
     }
     private void txbPlaca_KeyPress(object sender, KeyPressEventArgs e) {
@@ -269,7 +270,8 @@ namespace ParkControl {
       if (e.KeyData == Keys.Escape) {
         e.SuppressKeyPress = true;
         comboBoxCor.Text = comboBoxModelo.Text = "";
-        comboBoxProprietarioId.SelectedIndex = -1;
+        // Set twice: under Mono the first -1 on a bound combo with a selection only moves it to item 0.
+        comboBoxProprietarioId.SelectedIndex = comboBoxProprietarioId.SelectedIndex = -1;
         txbPlaca.Clear();
         txbPlaca.Focus();
       } else if ((e.KeyData == Keys.Space) && !comboBoxCor.Focused && !comboBoxModelo.Focused && !comboBoxProprietarioId.Focused && !textBoxFiltro.Focused) {
@@ -361,7 +363,8 @@ namespace ParkControl {
       if (e.KeyData == Keys.Escape) {
         txbPlaca.Clear();
         comboBoxCor.Text = comboBoxModelo.Text = "";
-        comboBoxProprietarioId.SelectedIndex = -1;
+        // Set twice: under Mono the first -1 on a bound combo with a selection only moves it to item 0.
+        comboBoxProprietarioId.SelectedIndex = comboBoxProprietarioId.SelectedIndex = -1;
       } else if (e.KeyData == Keys.Space) {
         e.SuppressKeyPress = true;
         textBoxFiltro.Focus();

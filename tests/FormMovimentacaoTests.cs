@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static ParkControl.Tests.Apoio;
@@ -297,8 +298,15 @@ namespace ParkControl.Tests
             Chamar(form, "FormMovimentacao_KeyPress", form, new KeyPressEventArgs('q'));
             Assert.True(Esperar(() => C<MaskedTextBox>("txbPlaca").Focused, 2000));
 
+            // an owner that is not the first of the list is cleared too
+            new PessoaRepositorio().Insert(new Pessoa { Nome = "Tec Um" });
+            new PessoaRepositorio().Insert(new Pessoa { Nome = "Tec Dois" });
+            Chamar(form, "ThreadGetCombos");
+            Assert.True(Esperar(() => C<Task>("tCombos").IsCompleted));
+            C<ComboBox>("comboBoxProprietarioId").SelectedIndex = 1;
             Chamar(form, "FormMovimentacao_KeyDown", form, new KeyEventArgs(Keys.Escape));
             Assert.Equal("", C<MaskedTextBox>("txbPlaca").Text.Replace("-", "").Trim());
+            Assert.Equal(-1, C<ComboBox>("comboBoxProprietarioId").SelectedIndex);
         }
     }
 }
